@@ -55,7 +55,12 @@ namespace IE_Proxy_Switch.Tests
             if (text != null)
                 Said.Add((string)text.GetValue(top));
             Action<Form> step = steps.Count > 0 ? steps.Dequeue() : f => f.Close();
-            top.BeginInvoke(step, top);
+            // A step that does not fit the dialog closes it, so that the test fails and never waits.
+            top.BeginInvoke((MethodInvoker)delegate
+            {
+                try { step(top); }
+                catch (Exception) { top.Close(); }
+            });
         }
 
         public void Answer(params Action<Form>[] answers)

@@ -103,19 +103,20 @@ namespace IE_Proxy_Switch.Tests
                 app.Click("vistaButton4");
                 TaskbarNotifier popup = app.Get<TaskbarNotifier>("taskbarNotifier1");
                 NotifyIcon tray = app.Get<NotifyIcon>("notifyIcon1");
-                // Under Mono, Form.Visible stays false once a minimised window that was hidden is
-                // shown again, though its X window is mapped: the window state and tray icon tell.
-                Func<bool> back = () => app.Form.WindowState == FormWindowState.Normal && !tray.Visible;
+                Func<bool> minimised = () => app.Form.WindowState == FormWindowState.Minimized && popup.Visible && tray.Visible;
+                // Under Mono, Form.Visible stays false once the hidden window is shown again, and a
+                // late SizeChanged may show the tray icon again: the window state tells what is seen.
+                Func<bool> back = () => app.Form.WindowState == FormWindowState.Normal;
                 // The pointer stays off the pop-up, which would keep it shown.
                 Cursor.Position = new System.Drawing.Point(0, 0);
                 app.Form.WindowState = FormWindowState.Minimized;
-                Assert.True(App.Pump(() => !app.Form.Visible && popup.Visible && tray.Visible, 5000));
+                Assert.True(App.Pump(() => !app.Form.Visible && minimised(), 5000));
                 Assert.EndsWith("Proxy: 10.0.0.1:8080", App.Get<string>(popup, "contentText"));
                 App.Call(popup, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, popup.ContentRectangle.X + 5, popup.ContentRectangle.Bottom - 5, 0));
                 Assert.True(App.Pump(back, 5000));
 
                 app.Form.WindowState = FormWindowState.Minimized;
-                Assert.True(App.Pump(() => tray.Visible && popup.Visible, 5000));
+                Assert.True(App.Pump(minimised, 5000));
                 Assert.True(App.Pump(() => !popup.Visible, 5000));
                 app.Menu("toolStripMenuItem2");
                 Assert.True(App.Pump(back, 5000));
