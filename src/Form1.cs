@@ -65,7 +65,8 @@ namespace IE_Proxy_Switch
                 Process myProcess = new Process();
                 myProcess.StartInfo.FileName = GetDefaultBrowserPath();
                 myProcess.StartInfo.Arguments = @"http://publisher.example/ie-proxy-switcher/";
-                myProcess.Start();
+                if (!string.IsNullOrEmpty(myProcess.StartInfo.FileName))
+                    myProcess.Start();
             }
         }
         private void button1_Click(object sender, EventArgs e)
@@ -219,6 +220,7 @@ namespace IE_Proxy_Switch
                     RegistryKey mRegK = Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Internet Settings", true);
                     mRegK.SetValue("ProxyEnable", 0x00000001);
                     mRegK.SetValue("ProxyServer", IP);
+                    mRegK.Close();
 
                     StatusBar.BarItems[1].BarItemText = IP;
 
@@ -246,6 +248,7 @@ namespace IE_Proxy_Switch
 
                 // Only ProxyEnable is turned off, and ProxyServer keeps the last address.
                 mRegK.SetValue("ProxyEnable", 0x00000000);
+                mRegK.Close();
 
                 StatusBar.BarItems[1].BarItemText = "None";
                 // Null means no active proxy, and the tray text, delete and edit all check it.
@@ -582,15 +585,23 @@ namespace IE_Proxy_Switch
             Process myProcess = new Process();
             myProcess.StartInfo.FileName = GetDefaultBrowserPath();
             myProcess.StartInfo.Arguments = @"http://publisher.example/ie-proxy-switcher/";
-            myProcess.Start();
+            if (!string.IsNullOrEmpty(myProcess.StartInfo.FileName))
+                myProcess.Start();
         }
 
         private static string GetDefaultBrowserPath()
         {
             string key = @"htmlfile\shell\open\command";
             RegistryKey registryKey = Registry.ClassesRoot.OpenSubKey(key, false);
-            // get default browser path
-            return ((string)registryKey.GetValue(null, null)).Split('"')[1];
+            if (registryKey == null)
+                return null;
+            string command = (string)registryKey.GetValue(null, null);
+            registryKey.Close();
+            // get default browser path: the quoted program, or an unquoted command's first word;
+            // null where no command is set, and then the callers start nothing
+            if (command == null)
+                return null;
+            return command.StartsWith("\"") ? command.Split('"')[1] : command.Split(' ')[0];
         }
         
     }

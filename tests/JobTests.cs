@@ -144,12 +144,21 @@ namespace IE_Proxy_Switch.Tests
                     File.Delete(page);
                     app.Menu("aboutToolStripMenuItem");
                     Assert.True(App.Pump(() => File.Exists(page) && File.ReadAllText(page) != "", 5000));
+                    // An unquoted command names the browser by its first word; with no command
+                    // registered there is nothing to start, and neither click fails.
+                    command.SetValue("", browser + " %1");
+                    File.Delete(page);
+                    App.Call(app.Form, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, app.Form.ClientSize.Width - 16, 20, 0));
+                    Assert.True(App.Pump(() => File.Exists(page) && File.ReadAllText(page) != "", 5000));
+                    Registry.ClassesRoot.DeleteSubKeyTree(@"htmlfile\shell\open\command");
+                    App.Call(app.Form, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, app.Form.ClientSize.Width - 16, 20, 0));
+                    app.Menu("aboutToolStripMenuItem");
                 }
             }
             finally
             {
                 if (before != null)
-                    command.SetValue("", before);
+                    Registry.ClassesRoot.CreateSubKey(@"htmlfile\shell\open\command").SetValue("", before);
             }
         }
 
