@@ -130,35 +130,38 @@ namespace IE_Proxy_Switch.Tests
             string browser = Path.Combine(Path.GetTempPath(), "ie-proxy-switch-browser");
             File.WriteAllText(browser, "#!/bin/sh\necho \"$1\" > " + page + "\n");
             Process.Start("chmod", "+x " + browser).WaitForExit();
-            RegistryKey command = Registry.ClassesRoot.CreateSubKey(@"htmlfile\shell\open\command");
+            const string openCommand = @"htmlfile\shell\open\command";
+            RegistryKey command = Registry.ClassesRoot.CreateSubKey(openCommand);
+            Func<bool> opened = () => File.Exists(page) && File.ReadAllText(page) != "";
             object before = command.GetValue(null);
             command.SetValue("", "\"" + browser + "\" %1");
             try
             {
                 using (App app = new App(""))
                 {
+                    Action clickHome = () => App.Call(app.Form, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, app.Form.ClientSize.Width - 16, 20, 0));
                     File.Delete(page);
-                    App.Call(app.Form, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, app.Form.ClientSize.Width - 16, 20, 0));
-                    Assert.True(App.Pump(() => File.Exists(page) && File.ReadAllText(page) != "", 5000));
+                    clickHome();
+                    Assert.True(App.Pump(opened, 5000));
                     Assert.Equal("http://publisher.example/ie-proxy-switcher/\n", File.ReadAllText(page));
                     File.Delete(page);
                     app.Menu("aboutToolStripMenuItem");
-                    Assert.True(App.Pump(() => File.Exists(page) && File.ReadAllText(page) != "", 5000));
+                    Assert.True(App.Pump(opened, 5000));
                     // An unquoted command names the browser by its first word; with no command
                     // registered there is nothing to start, and neither click fails.
                     command.SetValue("", browser + " %1");
                     File.Delete(page);
-                    App.Call(app.Form, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, app.Form.ClientSize.Width - 16, 20, 0));
-                    Assert.True(App.Pump(() => File.Exists(page) && File.ReadAllText(page) != "", 5000));
-                    Registry.ClassesRoot.DeleteSubKeyTree(@"htmlfile\shell\open\command");
-                    App.Call(app.Form, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, app.Form.ClientSize.Width - 16, 20, 0));
+                    clickHome();
+                    Assert.True(App.Pump(opened, 5000));
+                    Registry.ClassesRoot.DeleteSubKeyTree(openCommand);
+                    clickHome();
                     app.Menu("aboutToolStripMenuItem");
                 }
             }
             finally
             {
                 if (before != null)
-                    Registry.ClassesRoot.CreateSubKey(@"htmlfile\shell\open\command").SetValue("", before);
+                    Registry.ClassesRoot.CreateSubKey(openCommand).SetValue("", before);
             }
         }
 
