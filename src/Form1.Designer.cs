@@ -34,7 +34,7 @@ namespace IE_Proxy_Switch
             this.label1 = new System.Windows.Forms.Label();
             this.notifyIcon1 = new System.Windows.Forms.NotifyIcon(this.components);
             this.contextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip(this.components);
-            this.oOToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.disableProxyToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItem2 = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
             this.aboutToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -78,7 +78,7 @@ namespace IE_Proxy_Switch
             // contextMenuStrip1
             // 
             this.contextMenuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.oOToolStripMenuItem,
+            this.disableProxyToolStripMenuItem,
             this.toolStripMenuItem2,
             this.toolStripSeparator1,
             this.aboutToolStripMenuItem,
@@ -89,12 +89,12 @@ namespace IE_Proxy_Switch
             this.contextMenuStrip1.Closed += new System.Windows.Forms.ToolStripDropDownClosedEventHandler(this.contextMenuStrip1_Closed);
             this.contextMenuStrip1.Opening += new System.ComponentModel.CancelEventHandler(this.contextMenuStrip1_Opening);
             // 
-            // oOToolStripMenuItem
+            // disableProxyToolStripMenuItem
             // 
-            this.oOToolStripMenuItem.Name = "oOToolStripMenuItem";
-            this.oOToolStripMenuItem.Size = new System.Drawing.Size(114, 22);
-            this.oOToolStripMenuItem.Text = "Disable Proxy";
-            this.oOToolStripMenuItem.Click += new System.EventHandler(this.oOToolStripMenuItem_Click);
+            this.disableProxyToolStripMenuItem.Name = "disableProxyToolStripMenuItem";
+            this.disableProxyToolStripMenuItem.Size = new System.Drawing.Size(114, 22);
+            this.disableProxyToolStripMenuItem.Text = "Disable Proxy";
+            this.disableProxyToolStripMenuItem.Click += new System.EventHandler(this.disableProxyToolStripMenuItem_Click);
             // 
             // toolStripMenuItem2
             // 
@@ -217,7 +217,7 @@ namespace IE_Proxy_Switch
         private VistaButtonTest.VistaButton vistaButton4;
         private System.Windows.Forms.NotifyIcon notifyIcon1;
         private System.Windows.Forms.ContextMenuStrip contextMenuStrip1;
-        private System.Windows.Forms.ToolStripMenuItem oOToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem disableProxyToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem2;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
         private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem1;

@@ -329,7 +329,7 @@ namespace IE_Proxy_Switch
         {
             this.Close();
         }
-        private void oOToolStripMenuItem_Click(object sender, EventArgs e)
+        private void disableProxyToolStripMenuItem_Click(object sender, EventArgs e)
         {
             removeProxySetting();
         }

@@ -88,7 +88,7 @@ namespace IE_Proxy_Switch.Tests
                 Assert.Equal("None", app.Status);
                 app.Select("home");
                 app.Click("vistaButton4");
-                app.Menu("oOToolStripMenuItem");
+                app.Menu("disableProxyToolStripMenuItem");
                 Assert.Equal(0, App.Setting("ProxyEnable"));
                 Assert.Equal("None", app.Status);
             }
