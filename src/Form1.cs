@@ -26,7 +26,7 @@ namespace IE_Proxy_Switch
             InitializeComponent();
             TitleBar.TitleBarCaption = "IE Proxy Switch";
            
-            MenuIcon = global::IE_Proxy_Switch.Properties.Resources.IcoImage.GetThumbnailImage(30, 25, null, new IntPtr());
+            MenuIcon = global::IE_Proxy_Switch.Properties.Resources.IcoImage.GetThumbnailImage(30, 25, null, IntPtr.Zero);
             
             XCoolForm.XStatusBar.XBarItem bar1 = new XCoolForm.XStatusBar.XBarItem();
             XCoolForm.XStatusBar.XBarItem bar2 = new XCoolForm.XStatusBar.XBarItem();
@@ -43,7 +43,7 @@ namespace IE_Proxy_Switch
             StatusBar.BarItems[1].ItemWidth += 30;
             
             //initialize title bar buttons
-            IconHolder.HolderButtons.Add(new XCoolForm.XTitleBarIconHolder.XHolderButton(global::IE_Proxy_Switch.Properties.Resources.B_B_Home.GetThumbnailImage(20, 20, null, new IntPtr()), ""));//B_B_home
+            IconHolder.HolderButtons.Add(new XCoolForm.XTitleBarIconHolder.XHolderButton(global::IE_Proxy_Switch.Properties.Resources.B_B_Home.GetThumbnailImage(20, 20, null, IntPtr.Zero), ""));//B_B_home
             IconHolder.HolderButtons[0].FrameAlpha = 0;
             IconHolder.HolderButtons[0].XHolderButtonDescription = "Home page";
             
@@ -228,8 +228,8 @@ namespace IE_Proxy_Switch
 
                     // The registry write alone doesn't reach running WinINet clients. These two
                     // calls tell them the settings changed and make them reload.
-                    InternetSetOption(IntPtr.Zero, 39 /*INTERNET_OPTION_SETTINGS_CHANGED*/, new IntPtr(), 0);
-                    InternetSetOption(IntPtr.Zero, 37 /*INTERNET_OPTION_REFRESH*/, new IntPtr(), 0);
+                    InternetSetOption(IntPtr.Zero, 39 /*INTERNET_OPTION_SETTINGS_CHANGED*/, IntPtr.Zero, 0);
+                    InternetSetOption(IntPtr.Zero, 37 /*INTERNET_OPTION_REFRESH*/, IntPtr.Zero, 0);
                 }
                 catch
                 {
@@ -255,8 +255,8 @@ namespace IE_Proxy_Switch
                 currentProxyWork = null;
                 this.Refresh();
 
-                InternetSetOption(IntPtr.Zero, 39 /*INTERNET_OPTION_SETTINGS_CHANGED*/, new IntPtr(), 0);
-                InternetSetOption(IntPtr.Zero, 37 /*INTERNET_OPTION_REFRESH*/, new IntPtr(), 0);
+                InternetSetOption(IntPtr.Zero, 39 /*INTERNET_OPTION_SETTINGS_CHANGED*/, IntPtr.Zero, 0);
+                InternetSetOption(IntPtr.Zero, 37 /*INTERNET_OPTION_REFRESH*/, IntPtr.Zero, 0);
             }
             catch
             {
@@ -549,8 +549,8 @@ namespace IE_Proxy_Switch
         {
             // Re-sends both change notifications without writing the registry, so running clients
             // reload whatever it currently holds.
-            InternetSetOption(IntPtr.Zero, 39 /*INTERNET_OPTION_SETTINGS_CHANGED*/, new IntPtr(), 0);
-            InternetSetOption(IntPtr.Zero, 37 /*INTERNET_OPTION_REFRESH*/, new IntPtr(), 0);
+            InternetSetOption(IntPtr.Zero, 39 /*INTERNET_OPTION_SETTINGS_CHANGED*/, IntPtr.Zero, 0);
+            InternetSetOption(IntPtr.Zero, 37 /*INTERNET_OPTION_REFRESH*/, IntPtr.Zero, 0);
         }
 
         private void timer1_Tick(object sender, EventArgs e)
