@@ -473,26 +473,24 @@ namespace IE_Proxy_Switch
                 }
             }
             if (prx == null) return false;
-            // toWork is the same list object as listOfP, not a copy, so removing prx here also
-            // removes it from listOfP while the dialog is open. The dialog receives the other
+            // prx leaves listOfP while the dialog is open, so the dialog receives the other
             // entries without the one being edited.
-            List<proxyNport> toWork = listOfP;
-            toWork.Remove(prx);
+            listOfP.Remove(prx);
             
-            FRMaddEdit item = new FRMaddEdit(toWork,prx);
+            FRMaddEdit item = new FRMaddEdit(listOfP,prx);
             item.ShowDialog();
             if (item.toDef == null)
             {
                 // On a cancelled edit the original entry goes back, but at the end of the list
                 // rather than in its old position.
-                toWork.Add(prx);
+                listOfP.Add(prx);
                 return false;
             }
             else
             {
-                toWork.Add(item.toDef);
+                listOfP.Add(item.toDef);
                 List<string> lst = new List<string>();
-                foreach (proxyNport p in toWork)
+                foreach (proxyNport p in listOfP)
                 {
                     lst.Add(p.name);
                 }
@@ -505,7 +503,6 @@ namespace IE_Proxy_Switch
                 {
                     comboBox1.Items.Add(s);
                 }
-                listOfP = toWork;
                 
                 if (currentProxyWork != null)
                     comboBox1.SelectedItem = currentProxyWork.name;
