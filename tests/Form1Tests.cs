@@ -9,7 +9,7 @@ using Xunit;
 
 namespace IE_Proxy_Switch.Tests
 {
-    public class JobTests
+    public class Form1Tests
     {
         [Fact]
         public void Start_ListsNoneThenSortedProxiesAndDisablesTheProxy()
